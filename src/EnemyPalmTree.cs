@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class EnemyPalmTree : MonoBehaviour
+{
+    public Sprite[] TreeSprite;
+    GameObject myObj;
+    int range;
+
+    void OnEnable()
+    {
+        myObj = gameObject;
+        // Chooses a new sprite each time the tree is taken from the pool.
+        range = Random.Range(0, TreeSprite.Length);
+
+
+        myObj.GetComponent<SpriteRenderer>().sprite = TreeSprite[range];
+    }
+
+
+    void Update()
+    {
+
+        // The speed is tied to Constants.game_speed, so trees scroll with the ground.
+        transform.localPosition -= new Vector3(0.015f * Constants.game_speed, 0, 0);
+
+		if (transform.position.x < -10 || transform.position.y < -5) 
+		{
+			string enemyTag = gameObject.name.Replace("(Clone)", string.Empty);
+			PoolManager.Instance.Recycle(enemyTag, gameObject);
+		}
+
+    }
+
+}
