@@ -6,8 +6,8 @@ public class BgMusic : MonoBehaviour {
     private static BgMusic _instance = null;
 
     /// <summary>
-    /// Keeps the first instance alive across scene loads. A later copy removes only its BgMusic
-    /// component.
+    /// Keeps the first instance alive across scene loads. A later copy removes its whole object, so
+    /// only one music object plays.
     /// </summary>
     void Awake()
     {
@@ -18,7 +18,7 @@ public class BgMusic : MonoBehaviour {
         }
         else
         {
-            Destroy(this);
+            Destroy(gameObject);
         }
     }
 

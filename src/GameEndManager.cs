@@ -57,8 +57,7 @@ public class GameEndManager : MonoBehaviour
         shareAtStart = false;
 
 
-        // This subscription is never removed here, so the handler stays registered after the scene
-        // unloads.
+        // Removed in OnDisable, so a manager unloaded by a Retry no longer handles the video's end.
         Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
 
 
@@ -213,6 +212,7 @@ public class GameEndManager : MonoBehaviour
     void OnDisable()
     {
         FacebookManager.sessionOpenedEvent -= sessionOpenedEvent;
+        Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
     }
     void sessionOpenedEvent()
     {

@@ -30,9 +30,8 @@ public class TapToContinue : MonoBehaviour {
             TitleScreen.SetActive(false);
         }
 
-        // GetMouseButton is true on every held frame, so a long press repeats the action and
-        // analytics hit.
-        if (Input.GetMouseButton(0))
+        // Acts on the press only, so a held finger does not repeat the action and analytics hit.
+        if (Input.GetMouseButtonDown(0))
         {
             Vector3 mousePosition = Caamera.ScreenToWorldPoint(Input.mousePosition);
             Vector2 mousePosition2D = new Vector2(mousePosition.x, mousePosition.y);
