@@ -151,21 +151,25 @@ namespace UnityEngine
             bool on = g.activeInHierarchy;
             foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => b.live != on).ToList())
             {
-                b.live = on;
                 if (on)
                 {
+                    b.live = true;
                     if (!b.awake) Call(b, "Awake");
                     b.awake = true;
                     Call(b, "OnEnable");
                 }
-                else
-                {
-                    Call(b, "OnDisable");
-                    Stop(calls, j => j.owner == b);
-                    Stop(routines, j => j.owner == b);
-                }
+                else Disable(b);
             }
             g.transform.children.ToList().ForEach(t => Sync(t.gameObject));
+        }
+
+        /// <summary>OnDisable; the script's invokes and coroutines stop with it.</summary>
+        static void Disable(MonoBehaviour b)
+        {
+            b.live = false;
+            Call(b, "OnDisable");
+            Stop(calls, j => j.owner == b);
+            Stop(routines, j => j.owner == b);
         }
 
         internal static void Kill(Object o)
@@ -188,13 +192,7 @@ namespace UnityEngine
             else
             {
                 Component c = (Component)o;
-                if (c is MonoBehaviour b && b.live)
-                {
-                    b.live = false;
-                    Call(b, "OnDisable");
-                    Stop(calls, j => j.owner == b);
-                    Stop(routines, j => j.owner == b);
-                }
+                if (c is MonoBehaviour b && b.live) Disable(b);
                 c.gameObject.components.Remove(c);
                 c.destroyed = true;
             }
@@ -252,10 +250,14 @@ namespace UnityEngine
             roots.ToList().ForEach(Sync);
         }
 
+        /// <summary>The enabled colliders of active objects.</summary>
+        internal static List<Collider2D> Boxes() =>
+            All().Where(g => g.activeInHierarchy).Select(g => g.collider2D).Where(c => c != null && c.enabled).ToList();
+
         /// <summary>Sends OnTriggerEnter2D to both sides when two enabled boxes start to overlap.</summary>
         static void Triggers()
         {
-            List<Collider2D> boxes = All().Where(g => g.activeInHierarchy).Select(g => g.collider2D).Where(c => c != null && c.enabled).ToList();
+            List<Collider2D> boxes = Boxes();
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
             foreach (Collider2D a in boxes)
                 foreach (Collider2D b in boxes)

@@ -148,8 +148,8 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public static Collider2D OverlapPoint(Vector2 point) => Engine.All().Where(g => g.activeInHierarchy).Select(g => g.collider2D).FirstOrDefault(c =>
-            c != null && c.enabled && Math.Abs(point.x - c.transform.position.x) * 2 <= c.size.x && Math.Abs(point.y - c.transform.position.y) * 2 <= c.size.y);
+        public static Collider2D OverlapPoint(Vector2 point) => Engine.Boxes().FirstOrDefault(c =>
+            Math.Abs(point.x - c.transform.position.x) * 2 <= c.size.x && Math.Abs(point.y - c.transform.position.y) * 2 <= c.size.y);
     }
 
     /// <summary>The engine's local platform: the local user signs in at once.</summary>
