@@ -65,7 +65,7 @@ public class CamelSpawner : MonoBehaviour
     /// </summary>
     public void ResumeGameplay()
     {
-       StopCoroutine("Blink");
+       StopAllCoroutines();
        StartCoroutine(Blink(5, 0.2f, 0.4f));
     }
 

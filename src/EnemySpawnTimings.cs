@@ -24,6 +24,7 @@ public class EnemySpawnTimings : MonoBehaviour {
 
 
 		spawnPoint = new Vector3(14.77f,0,0);
+		isEnemyDestroyed = true;
 		StartCoroutine (SpawnTimings ());
     }
 		
@@ -42,8 +43,8 @@ public class EnemySpawnTimings : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Wave order: rockets for 20 s, then robots for 82 s, then bosses for 5 s, after which no
-	/// repeating spawn is left running.
+	/// Wave order: rockets for 20 s, then robots for 82 s, then bosses until one has spawned, after
+	/// which no repeating spawn is left running.
 	/// </summary>
 	IEnumerator SpawnTimings()
 	{
@@ -63,6 +64,7 @@ public class EnemySpawnTimings : MonoBehaviour {
         InvokeRepeating("SpawnBoss", 5f, 60f);
 		Debug.Log ("Spawning Boss");
         yield return new WaitForSeconds(5);
+        while (!isBossInstantiated) yield return null;
 
         CancelInvoke();
 

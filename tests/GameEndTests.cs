@@ -10,10 +10,14 @@ public class GameEndTests : GameTest
     {
         Open("Game Play");
         GameObject manager = Find("GameEndManager");
+        Run("wait 3.1");
+        Assert.Equal(1, Objects("Rocket"));
         Run("click GameEndManager Retry", "wait 0.1");
         Assert.Equal(2, Count("Scene: Game Play"));
         Assert.True(manager == null);
         Assert.NotNull(Find("GameEndManager"));
+        Run("wait 3.1");
+        Assert.Equal(1, Objects("Rocket"));
     }
 
     [Fact]

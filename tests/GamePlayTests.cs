@@ -10,7 +10,6 @@ public class GamePlayTests : GameTest
     [Fact]
     public void Enemy_waves_come_one_at_a_time_rockets_then_robots_then_a_boss_and_again()
     {
-        EnemySpawnTimings.isEnemyDestroyed = true;
         Open("Game Play");
         List<(string kind, float time)> waves = new List<(string, float)>();
         GameObject current = null;
@@ -29,6 +28,18 @@ public class GamePlayTests : GameTest
         Assert.True(robot > 1 && waves.Take(robot).All(w => w.kind == "Rocket") && waves[robot].time > 20);
         Assert.True(waves.Skip(robot).Take(boss - robot).All(w => w.kind == "Robot") && waves[boss].time > 102);
         Assert.Equal("Rocket", waves[boss + 1].kind);
+    }
+
+    [Fact]
+    public void The_boss_still_comes_when_an_enemy_is_alive_as_the_boss_phase_begins()
+    {
+        Open("Game Play");
+        while (Time.time < 106.5) Engine.Step();
+        EnemySpawnTimings.isEnemyDestroyed = false;
+        while (Time.time < 108) Engine.Step();
+        EnemySpawnTimings.isEnemyDestroyed = true;
+        while (Time.time < 170 && Objects("Boss") == 0) Engine.Step();
+        Assert.Equal(1, Objects("Boss"));
     }
 
     [Fact]

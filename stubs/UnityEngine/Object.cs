@@ -161,8 +161,6 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(IEnumerator routine) => Engine.Stop(Engine.routines, j => j.routine == routine);
-        // The name of the compiler's iterator class starts with "<Method>".
-        public void StopCoroutine(string methodName) =>
-            Engine.Stop(Engine.routines, j => j.owner == this && j.routine.GetType().Name.StartsWith("<" + methodName + ">"));
+        public void StopAllCoroutines() => Engine.Stop(Engine.routines, j => j.owner == this);
     }
 }
