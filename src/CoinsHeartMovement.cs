@@ -38,8 +38,8 @@ public class CoinsHeartMovement : MonoBehaviour
 			{
 				// The pool key is the prefab name, so "(Clone)" is stripped from the instance name
 				// to match it.
-				string enemyTag = gameObject.name.Replace("(Clone)", string.Empty);
-                PoolManager.Instance.Recycle(enemyTag, gameObject);
+				string prefabName = gameObject.name.Replace("(Clone)", string.Empty);
+                PoolManager.Instance.Recycle(prefabName, gameObject);
 			}
 		}
 		if (gameObject.tag == "PowerUp")

@@ -49,8 +49,8 @@ public class EnemyFireMovementLinear : MonoBehaviour
 
         if (transform.position.x < -10)
         {
-            string enemyTag = gameObject.name.Replace("(Clone)", string.Empty);
-            PoolManager.Instance.Recycle(enemyTag, gameObject);
+            string prefabName = gameObject.name.Replace("(Clone)", string.Empty);
+            PoolManager.Instance.Recycle(prefabName, gameObject);
         }
 
     }

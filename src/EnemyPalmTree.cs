@@ -25,8 +25,8 @@ public class EnemyPalmTree : MonoBehaviour
 
 		if (transform.position.x < -10 || transform.position.y < -5) 
 		{
-			string enemyTag = gameObject.name.Replace("(Clone)", string.Empty);
-			PoolManager.Instance.Recycle(enemyTag, gameObject);
+			string prefabName = gameObject.name.Replace("(Clone)", string.Empty);
+			PoolManager.Instance.Recycle(prefabName, gameObject);
 		}
 
     }

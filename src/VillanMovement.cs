@@ -29,8 +29,8 @@ public class VillanMovement : MonoBehaviour
         // Leaving the screen, or rising to y 2, returns it to the pool.
         if (transform.position.x < -10 || transform.position.y >= 2)
         {
-            string enemyTag = gameObject.name.Replace("(Clone)", string.Empty);
-            PoolManager.Instance.Recycle(enemyTag, gameObject);
+            string prefabName = gameObject.name.Replace("(Clone)", string.Empty);
+            PoolManager.Instance.Recycle(prefabName, gameObject);
         }
 
     }
