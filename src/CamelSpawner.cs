@@ -11,15 +11,12 @@ public class CamelSpawner : MonoBehaviour
     public GameObject PoliceCar;
     private string carname;
     private AudioSource AudioSc;
-    GameObject dummyObj;
 
     void Awake()
     {
         // Removes the persistent music object so only this object's AudioSource plays during
         // gameplay.
-        dummyObj = GameObject.Find("BgMusic");
-        
-        DestroyImmediate(dummyObj);
+        DestroyImmediate(GameObject.Find("BgMusic"));
 
         // Must match the strings written by CarSelectionScript.SelectCar. Any other value leaves
         // the three cars active as placed in the scene, and Blink then does nothing.

@@ -3,17 +3,15 @@ using UnityEngine;
 public class EnemyPalmTree : MonoBehaviour
 {
     public Sprite[] TreeSprite;
-    GameObject myObj;
     int range;
 
     void OnEnable()
     {
-        myObj = gameObject;
         // Chooses a new sprite each time the tree is taken from the pool.
         range = Random.Range(0, TreeSprite.Length);
 
 
-        myObj.GetComponent<SpriteRenderer>().sprite = TreeSprite[range];
+        GetComponent<SpriteRenderer>().sprite = TreeSprite[range];
     }
 
 

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class TempleMovement : MonoBehaviour {
 
-    float game_speed;
     float TempleSpeed;
     // Use this for initialization
     void Start()
@@ -14,8 +13,7 @@ public class TempleMovement : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        game_speed = Constants.game_speed;
-        gameObject.transform.position = new Vector3(gameObject.transform.position.x - TempleSpeed * game_speed, gameObject.transform.position.y, gameObject.transform.position.z);
+        gameObject.transform.position = new Vector3(gameObject.transform.position.x - TempleSpeed * Constants.game_speed, gameObject.transform.position.y, gameObject.transform.position.z);
         // Past x = -15 the building is off screen and is destroyed rather than pooled.
         if (transform.position.x <= -15f)
         {
