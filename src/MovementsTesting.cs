@@ -17,8 +17,8 @@ public class MovementsTesting : MonoBehaviour
     {
         // Cosine of time gives a per-frame vertical step, so the object bobs up and down while
         // moving left.
-        float sine = amplitude * Mathf.Cos(2 * Mathf.PI * frequency * Time.time);
-        transform.Translate(-Time.deltaTime * Speed, sine, 0);
+        float verticalStep = amplitude * Mathf.Cos(2 * Mathf.PI * frequency * Time.time);
+        transform.Translate(-Time.deltaTime * Speed, verticalStep, 0);
 
         if (this.transform.position.x < -10)
         {
