@@ -17,7 +17,7 @@ public class EnemyFireMovementLinear : MonoBehaviour
 
         if (range == 1)
         {
-            SunBullet.gameObject.rigidbody2D.gravityScale = 0.1f;
+            SunBullet.rigidbody2D.gravityScale = 0.1f;
         }
     }
 
@@ -25,8 +25,8 @@ public class EnemyFireMovementLinear : MonoBehaviour
     {
         // Pooled objects are reused, so physics and local positions are restored when this one is
         // returned.
-        SunBullet.gameObject.rigidbody2D.isKinematic = false;
-        SunBullet.gameObject.rigidbody2D.gravityScale = 0;
+        SunBullet.rigidbody2D.isKinematic = false;
+        SunBullet.rigidbody2D.gravityScale = 0;
         SunBullet.transform.localPosition = new Vector3(0, 0.39f, 0);
         Fire.transform.localPosition = new Vector3(0, 0, 0);
     }
@@ -36,10 +36,10 @@ public class EnemyFireMovementLinear : MonoBehaviour
 
         if (range == 1)
         {
-            if (SunBullet.gameObject.transform.position.y <= 1)
+            if (SunBullet.transform.position.y <= 1)
             {
                 // Freezes the falling bullet once it reaches y 1.
-                SunBullet.gameObject.rigidbody2D.isKinematic = true;
+                SunBullet.rigidbody2D.isKinematic = true;
             }
         }
         // Schedules one more move every frame, so each move runs two seconds behind the frame that
